@@ -1,0 +1,41 @@
+using System.Windows;
+using Diagrams_WPF_Custom_Link.ViewModels;
+using Telerik.Windows.Controls;
+using Telerik.Windows.Diagrams.Core;
+using Xunit;
+
+public class MainViewModelTests
+{
+    private readonly MainViewModel model = new MainViewModel();
+    private readonly RadDiagram diagram = new RadDiagram();
+    private UndoRedoService Service => (UndoRedoService)diagram.ServiceLocator.GetService<IUndoRedoService>();
+
+    [Fact]
+    public void AddIsUndoable()
+    {
+        model.AddCommand.Execute(diagram);
+        Assert.Empty(model.Source.InternalItems);
+        model.AddCommand.Execute(Service);
+        var node = Assert.Single(model.Source.InternalItems);
+        Assert.Equal("New Node", node.Content);
+        Assert.Equal(new Point(50, 50), node.Position);
+        Service.Undo();
+        Assert.Empty(model.Source.InternalItems);
+        Service.Redo();
+        Assert.Same(node, Assert.Single(model.Source.InternalItems));
+    }
+
+    [Fact]
+    public void ClearThenLoad()
+    {
+        model.AddCommand.Execute(Service);
+        var node = model.Source.InternalItems[0];
+        model.ClearCommand.Execute(diagram);
+        Assert.Empty(model.Source.InternalItems);
+        model.LoadCommand.Execute(diagram);
+        var copy = Assert.Single(model.Source.InternalItems);
+        Assert.NotSame(node, copy);
+        Assert.Equal(node.Content, copy.Content);
+        Assert.Equal(node.Position, copy.Position);
+    }
+}
