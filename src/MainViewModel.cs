@@ -65,9 +65,9 @@ namespace Diagrams_WPF_Custom_Link.ViewModels
             var service = diagram != null ? diagram.ServiceLocator.GetService<IUndoRedoService>() as UndoRedoService : null;
             if (service != null && diagram != null)
             {
-                // Undo sets Source to null rather than back to the previous graph; until a clear
-                // has run, myLocalSource is null and loading sets Source to null.
-                service.ExecuteCommand(new UndoableDelegateCommand("LoadCommand", o => this.Source = myLocalSource, o => this.Source = null));
+                if (myLocalSource == null) return;
+                var previous = this.Source;
+                service.ExecuteCommand(new UndoableDelegateCommand("LoadCommand", o => this.Source = myLocalSource, o => this.Source = previous));
             }
         }
 
@@ -77,15 +77,17 @@ namespace Diagrams_WPF_Custom_Link.ViewModels
             var service = diagram != null ? diagram.ServiceLocator.GetService<IUndoRedoService>() as UndoRedoService : null;
             if (service != null && diagram != null)
             {
+                GraphSource copy = null;
                 service.ExecuteCommand(new UndoableDelegateCommand("ClearCommand", o =>
                 {
                     // The copy is taken inside the do action, so each clear (and each redo of it)
-                    // overwrites the snapshot that Load and this command's undo restore.
+                    // overwrites the snapshot that Load restores.
                     myLocalSource = GraphSource.DeepCopy(this.Source);
+                    copy = myLocalSource;
                     // Clears the current instance in place rather than replacing Source, so no
                     // change notification for Source is raised here.
                     this.Source.Clear();
-                }, o => this.Source = myLocalSource));
+                }, o => this.Source = copy));
             }
         }
 

@@ -28,6 +28,7 @@ public class MainViewModelTests
     [Fact]
     public void ClearThenLoad()
     {
+        model.LoadCommand.Execute(diagram);
         model.AddCommand.Execute(Service);
         var node = model.Source.InternalItems[0];
         model.ClearCommand.Execute(diagram);
@@ -37,5 +38,14 @@ public class MainViewModelTests
         Assert.NotSame(node, copy);
         Assert.Equal(node.Content, copy.Content);
         Assert.Equal(node.Position, copy.Position);
+        model.ClearCommand.Execute(diagram);
+        model.ClearCommand.Execute(diagram);
+        Service.Undo();
+        Service.Undo();
+        var graph = model.Source;
+        Assert.Equal("New Node", Assert.Single(graph.InternalItems).Content);
+        model.LoadCommand.Execute(diagram);
+        Service.Undo();
+        Assert.Same(graph, model.Source);
     }
 }
