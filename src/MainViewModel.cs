@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Input;
 
@@ -77,17 +78,16 @@ namespace Diagrams_WPF_Custom_Link.ViewModels
             var service = diagram != null ? diagram.ServiceLocator.GetService<IUndoRedoService>() as UndoRedoService : null;
             if (service != null && diagram != null)
             {
-                GraphSource copy = null;
+                var nodes = new List<MyNode>(this.Source.InternalItems);
                 service.ExecuteCommand(new UndoableDelegateCommand("ClearCommand", o =>
                 {
                     // The copy is taken inside the do action, so each clear (and each redo of it)
                     // overwrites the snapshot that Load restores.
                     myLocalSource = GraphSource.DeepCopy(this.Source);
-                    copy = myLocalSource;
                     // Clears the current instance in place rather than replacing Source, so no
                     // change notification for Source is raised here.
                     this.Source.Clear();
-                }, o => this.Source = copy));
+                }, o => nodes.ForEach(this.Source.AddNode)));
             }
         }
 

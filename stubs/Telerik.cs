@@ -1,7 +1,6 @@
 // Stand-in for the Telerik.Windows diagram library, which no registry serves.
 using System;
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Windows.Input;
 using Telerik.Windows.Diagrams.Core;
@@ -67,7 +66,7 @@ namespace Telerik.Windows.Controls.Diagrams.Extensions.ViewModels
 
     public class ObservableGraphSourceBase<TNode, TLink>
     {
-        public ObservableCollection<TNode> InternalItems { get; } = new ObservableCollection<TNode>();
+        public List<TNode> InternalItems { get; } = new List<TNode>();
         public void AddNode(TNode node) => InternalItems.Add(node);
         public void RemoveItem(TNode node) => InternalItems.Remove(node);
         public void Clear() => InternalItems.Clear();

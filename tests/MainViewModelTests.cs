@@ -8,7 +8,7 @@ public class MainViewModelTests
 {
     private readonly MainViewModel model = new MainViewModel();
     private readonly RadDiagram diagram = new RadDiagram();
-    private UndoRedoService Service => (UndoRedoService)diagram.ServiceLocator.GetService<IUndoRedoService>();
+    private UndoRedoService Service => diagram.ServiceLocator.GetService<UndoRedoService>();
 
     [Fact]
     public void AddIsUndoable()
@@ -19,6 +19,8 @@ public class MainViewModelTests
         var node = Assert.Single(model.Source.InternalItems);
         Assert.Equal("New Node", node.Content);
         Assert.Equal(new Point(50, 50), node.Position);
+        model.ClearCommand.Execute(diagram);
+        Service.Undo();
         Service.Undo();
         Assert.Empty(model.Source.InternalItems);
         Service.Redo();
