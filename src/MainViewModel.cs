@@ -64,7 +64,7 @@ namespace Diagrams_WPF_Custom_Link.ViewModels
         {
             var diagram = obj as RadDiagram;
             var service = diagram != null ? diagram.ServiceLocator.GetService<IUndoRedoService>() as UndoRedoService : null;
-            if (service != null && diagram != null)
+            if (service != null)
             {
                 if (myLocalSource == null) return;
                 var previous = this.Source;
@@ -76,7 +76,7 @@ namespace Diagrams_WPF_Custom_Link.ViewModels
         {
             var diagram = obj as RadDiagram;
             var service = diagram != null ? diagram.ServiceLocator.GetService<IUndoRedoService>() as UndoRedoService : null;
-            if (service != null && diagram != null)
+            if (service != null)
             {
                 var nodes = new List<MyNode>(this.Source.InternalItems);
                 service.ExecuteCommand(new UndoableDelegateCommand("ClearCommand", o =>
